@@ -1,0 +1,46 @@
+using VELTADEX.PortalCondomino.AdminClient.Repositories;
+
+namespace VELTADEX.PortalCondomino.AdminClient.Services
+{
+    public class AssemblyService : IAssemblyService
+    {
+        private readonly ILogger<AssemblyService> _logger;
+        private readonly IGCIContext _dbContext;
+
+        public AssemblyService(
+            ILogger<AssemblyService> logger,
+            IGCIContext dbContextFactory
+            )
+        {
+            _logger = logger;
+            _dbContext = dbContextFactory;
+        }
+
+        /// <summary>
+        /// Returns DateTime.MinValue when the id is null or empty, when no approved assembly
+        /// exists, or on any error.
+        /// </summary>
+        public async Task<DateTime> GetLastApprovalDateAsync(string commonholdId)
+        {
+            if (string.IsNullOrEmpty(commonholdId))
+            {
+                return DateTime.MinValue;
+            }
+
+            try
+            {
+                // Max over an empty sequence of non-nullable DateTime throws, which the catch
+                // turns into MinValue.
+                var query = _dbContext.Assemblies
+                    .Where(x => x.Approval && x.CommonholdId == commonholdId)
+                    .Max(x => x.ExerciseEnd);
+                return query;
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, ex.Message);
+                return DateTime.MinValue;                
+            }
+        }
+    }
+}
