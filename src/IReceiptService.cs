@@ -1,3 +1,4 @@
+using VELTADEX.PortalCondomino.AdminClient.Models;
 using VELTADEX.PortalCondomino.Entities.FinantialRecords;
 using System;
 using System.Collections.Generic;

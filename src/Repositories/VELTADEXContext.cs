@@ -49,6 +49,20 @@ namespace VELTADEX.PortalCondomino.AdminClient.Repositories
             this.Entry(entity).State = EntityState.Modified;
         }
 
+        /// <summary>
+        /// The entity's entry takes newValues' property values, so the next SaveChanges writes
+        /// the ones that differ.
+        /// </summary>
+        public void UpdateProperties<T>(T entity, T newValues) where T : class
+        {
+            this.Entry(entity).CurrentValues.SetValues(newValues);
+        }
+
+        public Task<int> SaveChangesAsync()
+        {
+            return base.SaveChangesAsync();
+        }
+
         public DbSet<Commonhold> Commonholds { get; set; }
         public DbSet<BankAccount> BankAccounts { get; set; }
         public DbSet<CommonholdBankAccount> CommonholdBankAccounts { get; set; }

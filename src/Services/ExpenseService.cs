@@ -6,7 +6,7 @@ using Microsoft.Extensions.Logging;
 namespace VELTADEX.PortalCondomino.AdminClient.Services
 {
     /// <summary>
-    /// Lists a commonhold's expenses whose due dates fall in a date range, projected into view
+    /// Lists a commonhold's expenses whose dates fall in a date range, projected into view
     /// models.
     /// </summary>
     public class ExpenseService : IExpenseService
@@ -25,19 +25,20 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         {
             // The range is inclusive at both ends and compares calendar dates only. If startDate
             // or endDate carry a time of day, rows on that boundary day can drop out.
-            // Materialisation happens before the projection, so Commonhold and ExpenseGroup must
-            // be included.
-            return (await _dbContext.Expenses.Include(x => x.Commonhold).Include(x => x.ExpenseGroup).Where(x => x.ExpenseGroup.Commonhold.Commonhold1 == commonholdId && x.DueDate.Date >= startDate && x.DueDate.Date <= endDate).ToListAsync())
+            // Materialisation happens before the projection, so Category and Supplier must be
+            // included.
+            return (await _dbContext.Expenses.Include(x => x.Category).Include(x => x.Supplier).Where(x => x.CommonholdId == commonholdId && x.CreationDate.Date >= startDate && x.CreationDate.Date <= endDate).ToListAsync())
                 .Select(x => new ExpenseViewModel()
                 {
                     Id = x.Id,
-                    CommonholdId = x.Commonhold.Commonhold1,
-                    DueDate = x.DueDate,
-                    ExpenseGroupId = x.ExpenseGroupId,
-                    ExpenseId = x.ExpenseId,
-                    IssueDate = x.IssueDate,
-                    Reference = x.Reference,
-                    ExpenseType = x.ExpenseGroup.TypeOfExpenseType
+                    DisplayCode = x.DisplayCode,
+                    Name = x.Description,
+                    DocumentReference = x.DocumentReference,
+                    Category = x.Category.Name,
+                    Supplier = x.Supplier.Name,
+                    Value = x.Value,
+                    PaymentDate = x.PaymentDate,
+                    CreationDate = x.CreationDate
                 }).ToList();
         }
 

@@ -3,7 +3,6 @@ using VELTADEX.Contracts.Email;
 using VELTADEX.PortalCondomino.AdminClient.Models;
 using VELTADEX.PortalCondomino.AdminClient.Repositories;
 using VELTADEX.PortalCondomino.AdminClient.ViewModels;
-using VELTADEX.PortalCondomino.AdminClient.ViewModels.Requests;
 using VELTADEX.PortalCondomino.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;

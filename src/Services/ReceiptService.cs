@@ -1,6 +1,6 @@
 using VELTADEX.Contracts;
+using VELTADEX.PortalCondomino.AdminClient.Models;
 using VELTADEX.PortalCondomino.AdminClient.Repositories;
-using VELTADEX.PortalCondomino.AdminClient.ViewModels.Requests;
 using VELTADEX.PortalCondomino.AdminClient.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -8,7 +8,7 @@ using Microsoft.Extensions.Logging;
 namespace VELTADEX.PortalCondomino.AdminClient.Services
 {
     /// <summary>
-    /// Holds a logger and the shared context, but has no operations of its own yet.
+    /// Lists a holder's receipts in a commonhold and the lines of one receipt.
     /// </summary>
     public class ReceiptService : IReceiptService
     {
@@ -18,6 +18,44 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         {
             _logger = logger;
             _dbContext = dbContextFactory;
+        }
+
+        /// <summary>
+        /// An empty list for a blank commonhold id; null on a query error.
+        /// </summary>
+        public IEnumerable<Receipt> GetReceipts(string commonholdId, int holderId, DateTime? from, DateTime? to)
+        {
+            if (string.IsNullOrEmpty(commonholdId))
+            {
+                return Array.Empty<Receipt>();
+            }
+
+            try
+            {
+                return _dbContext.Receipts
+                    .Where(x => x.CommonholdId == commonholdId && x.HolderId == holderId
+                        && (from == null || x.CreatedOn >= from)
+                        && (to == null || x.CreatedOn <= to))
+                    .ToList();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, ex.Message);
+                return null;
+            }
+        }
+
+        public IEnumerable<ReceiptDetail> GetReceiptDetails(int receipt)
+        {
+            try
+            {
+                return _dbContext.ReceiptDetails.Where(x => x.ReceiptId == receipt).ToList();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, ex.Message);
+                return null;
+            }
         }
 
         #region IDisposable
