@@ -368,13 +368,15 @@ namespace VELTADEX.PortalCondomino.AdminClient.Repositories
             modelBuilder.Entity<Zone>().ToTable("TZona").HasKey(b => b.Id);
             modelBuilder.Entity<Holder>().ToTable("TPagador").HasKey(b => b.Id);
             modelBuilder.Entity<LegalRepresentative>().ToTable("TProcurador").HasKey(b => b.Id);
-            // Only this entity and the three document tables below are given an explicit schema.
+            // Only this entity and the five document tables below are given an explicit schema.
             // The others use the connection's default schema.
             modelBuilder.Entity<JobSchedule>().ToTable("schedule", "jobs").HasKey(b => b.Id);
             modelBuilder.Entity<ImportedDocument>().ToTable("DocumentosExternos", "doc").HasKey(b => b.Id);
             modelBuilder.Entity<ImportedDocumentVersion>().ToTable("DocumentosExternosVersao", "doc").HasKey(b => b.Id);
-            // ImportedDocumentType, ImportedDocumentPropertyType and Balance get no ToTable call
-            // here, so their table names come from convention, which uses the DbSet property name.
+            modelBuilder.Entity<ImportedDocumentType>().ToTable("DocumentosExternosContextoTipo", "config").HasKey(b => b.Id);
+            modelBuilder.Entity<ImportedDocumentPropertyType>().ToTable("DocumentosExternosContextoPropriedadeTipo", "config").HasKey(b => b.Id);
+            // Balance gets no ToTable call here, so its table name comes from convention, which
+            // uses the DbSet property name.
             modelBuilder.Entity<ImportedDocumentBusinessArea>().ToTable("DocumentosExternosContextoNegocioTipo", "config").HasKey(b => b.Id);
             modelBuilder.Entity<BankAccount>().ToTable("TConta").HasKey(b => b.Id);
             modelBuilder.Entity<CommonholdBankAccount>().ToTable("TContaCondom").HasKey(b => b.Id);

@@ -71,8 +71,8 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
                     .Where(x =>
                         x.UserId == holderId &&
                         roles.Contains((int)x.Role) &&
-                        (x.Start == null || x.Start < todayStart) &&
-                        (x.End == null || x.End > todayEnd))
+                        (x.Start == null || x.Start <= todayStart) &&
+                        (x.End == null || x.End >= todayEnd))
                     .Select(x => new UserUnitRoleViewModel
                     {
                         UserId = x.UserId,

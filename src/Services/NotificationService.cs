@@ -112,10 +112,11 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         private IResult SendMail(ScheduledMessage message, int priority, DateTime? scheduledDate = null)
         {
             var result = new Result(true);
+            JobSchedule job = null;
             try
             {
                 var serializedObject = JsonConvert.SerializeObject(message);
-                _dbContext.JobSchedules.Add(new JobSchedule()
+                _dbContext.JobSchedules.Add(job = new JobSchedule()
                 {
                     Type = Types.Email.ToString(),
                     Description = message.Subject,
@@ -136,8 +137,9 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
             catch (Exception ex)
             {
                 _logger.LogError(ex, ex.Message);
-                // On failure the JobSchedule stays added in the context and would be saved by the
-                // next SaveChanges on it.
+                // On failure the JobSchedule is taken out of the context, so the next SaveChanges
+                // on it does not write it.
+                if (job != null) _dbContext.JobSchedules.Remove(job);
                 return new Result(false, ex.Message);
             }
             return result;
