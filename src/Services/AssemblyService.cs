@@ -9,11 +9,11 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
 
         public AssemblyService(
             ILogger<AssemblyService> logger,
-            IGCIContext dbContextFactory
+            IGCIContext dbContext
             )
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         /// <summary>

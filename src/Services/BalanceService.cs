@@ -17,11 +17,11 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
 
         public BalanceService(
             ILogger<BalanceService> logger,
-            IGCIContext dbContextFactory
+            IGCIContext dbContext
             )
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         /// <summary>

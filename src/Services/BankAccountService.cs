@@ -12,10 +12,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
 
         public BankAccountService(
             ILogger<BankAccountService> logger,
-            IGCIContext dbContextFactory)
+            IGCIContext dbContext)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         /// <summary>

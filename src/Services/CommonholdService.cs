@@ -14,11 +14,11 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
 
         public CommonholdService(
             ILogger<CommonholdService> logger,
-            IGCIContext dbContextFactory
+            IGCIContext dbContext
             )
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }       
 
         /// <summary>

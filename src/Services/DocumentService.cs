@@ -11,10 +11,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         private readonly IGCIContext _dbContext;
         private bool disposedValue;
 
-        public DocumentService(ILogger<DocumentService> logger, IGCIContext dbContextFactory)
+        public DocumentService(ILogger<DocumentService> logger, IGCIContext dbContext)
         {
             this._logger = logger;
-            this._dbContext = dbContextFactory;
+            this._dbContext = dbContext;
         }
 
         public DocumentViewModel GetDocument(int id)

@@ -13,10 +13,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
     {
         private readonly ILogger<ExpenseService> _logger;
         private readonly IGCIContext _dbContext;
-        public ExpenseService(ILogger<ExpenseService> logger, IGCIContext dbContextFactory)
+        public ExpenseService(ILogger<ExpenseService> logger, IGCIContext dbContext)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         #region GetOperations

@@ -18,10 +18,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         private readonly ILogger<HolderService> _logger;
         private readonly IGCIContext _dbContext;
         private readonly NotificationService _notificationService;
-        public HolderService(ILogger<HolderService> logger, IGCIContext dbContextFactory, NotificationService notificationService)
+        public HolderService(ILogger<HolderService> logger, IGCIContext dbContext, NotificationService notificationService)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
             _notificationService = notificationService;
         }
 

@@ -20,10 +20,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
         private readonly ILogger<NotificationService> _logger;
         private readonly IGCIContext _dbContext;
         
-        public NotificationService(ILogger<NotificationService> logger, IGCIContext dbContextFactory)
+        public NotificationService(ILogger<NotificationService> logger, IGCIContext dbContext)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         #region MessageOperations

@@ -14,10 +14,10 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
     {
         private readonly ILogger<ReceiptService> _logger;
         private readonly IGCIContext _dbContext;
-        public ReceiptService(ILogger<ReceiptService> logger, IGCIContext dbContextFactory)
+        public ReceiptService(ILogger<ReceiptService> logger, IGCIContext dbContext)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
         }
 
         /// <summary>
