@@ -31,10 +31,9 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
             {
                 // Max over an empty sequence of non-nullable DateTime throws, which the catch
                 // turns into MinValue.
-                var query = _dbContext.Assemblies
+                return _dbContext.Assemblies
                     .Where(x => x.Approval && x.CommonholdId == commonholdId)
                     .Max(x => x.ExerciseEnd);
-                return query;
             }
             catch (Exception ex)
             {
