@@ -17,6 +17,6 @@ namespace VELTADEX.PortalCondomino.AdminClient
         /// <summary>
         /// Takes the receipt id and returns its detail lines.
         /// </summary>
-        IEnumerable<ReceiptDetail> GetReceiptDetails(int receipt);
+        IEnumerable<ReceiptDetail> GetReceiptDetails(int receiptId);
     }
 }

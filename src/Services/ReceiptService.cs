@@ -45,11 +45,11 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
             }
         }
 
-        public IEnumerable<ReceiptDetail> GetReceiptDetails(int receipt)
+        public IEnumerable<ReceiptDetail> GetReceiptDetails(int receiptId)
         {
             try
             {
-                return _dbContext.ReceiptDetails.Where(x => x.ReceiptId == receipt).ToList();
+                return _dbContext.ReceiptDetails.Where(x => x.ReceiptId == receiptId).ToList();
             }
             catch (Exception ex)
             {
