@@ -70,7 +70,7 @@ namespace VELTADEX.PortalCondomino.AdminClient.Services
                 return _dbContext.UserUnitRoles
                     .Where(x =>
                         x.UserId == holderId &&
-                        roles.Contains((int)x.Role) &&
+                        roles.Contains(x.Role) &&
                         (x.Start == null || x.Start <= todayStart) &&
                         (x.End == null || x.End >= todayEnd))
                     .Select(x => new UserUnitRoleViewModel
